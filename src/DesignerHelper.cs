@@ -15,7 +15,7 @@ namespace Infragistics.WebUI.Design
 	public class DesignerHelper
 	{
 		/// <summary>
-		/// Kept in an HTML comment. No method shown reads it.
+		/// Kept in an HTML comment. AddSharedReferenceToDocument() writes it to the page.
 		/// </summary>
 		private const string	SharedAssemblyName	= 
 			@"<!--@ Assembly Name=""Infragistics.WebUI.Shared.v2, Version=2.0.20041.4, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb"" -->";
@@ -326,6 +326,7 @@ namespace Infragistics.WebUI.Design
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void AddSharedReferenceToDocument()
 		{
+			this.AddSharedReferenceToDocument( SharedAssemblyName );
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
