@@ -170,23 +170,16 @@ namespace mshtml
 		}
 
 		/// <summary>
-		/// Places the element at "beforeBegin", "afterBegin", "beforeEnd" or "afterEnd" of this one;
-		/// beside an element with no parent it is not placed.
+		/// Places the element just before this one in its parent ("beforeBegin", the one place the
+		/// designers ask for); beside an element with no parent it is not placed.
 		/// </summary>
 		public IHTMLElement insertAdjacentElement(string where, IHTMLElement insertedElement)
 		{
-			HTMLElement element = (HTMLElement)insertedElement;
-			switch (where.ToLowerInvariant())
-			{
-				case "afterbegin":
-					return this.Insert(0, element);
-				case "beforeend":
-					return this.appendChild(element);
-			}
+			if (String.Compare(where, "beforeBegin", true) != 0)
+				throw new NotSupportedException(where);
 			if (this.parent == null)
 				return null;
-			int index = this.parent.children.IndexOf(this);
-			return this.parent.Insert(where.ToLowerInvariant() == "afterend" ? index + 1 : index, element);
+			return this.parent.Insert(this.parent.children.IndexOf(this), (HTMLElement)insertedElement);
 		}
 
 		public string outerHTML
