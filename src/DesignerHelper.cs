@@ -58,9 +58,9 @@ namespace Infragistics.WebUI.Design
 		{
 			// The helper exists only when both the assembly and the designer are available.
 			// Otherwise callers get null and skip every page edit.
-			System.Reflection.Assembly	ass = System.Reflection.Assembly.LoadWithPartialName( "Microsoft.mshtml" );
-			if( ass != null && designer != null )
-				return new DesignerHelper( designer, ass, manager );
+			System.Reflection.Assembly	mshtmlAssembly = System.Reflection.Assembly.LoadWithPartialName( "Microsoft.mshtml" );
+			if( mshtmlAssembly != null && designer != null )
+				return new DesignerHelper( designer, mshtmlAssembly, manager );
 			return null;
 		}
 
@@ -71,63 +71,63 @@ namespace Infragistics.WebUI.Design
 
 			// Every step below is late-bound through reflection. Any lookup that returns null ends
 			// the method quietly, with nothing changed.
-			Assembly vssass = Assembly.LoadWithPartialName( "envdte" );
-			if ( vssass == null )
+			Assembly dteAssembly = Assembly.LoadWithPartialName( "envdte" );
+			if ( dteAssembly == null )
 				return;
 
 			// Get an instance of the environment dte
-			object dte = provider.GetService(vssass.GetType( "EnvDTE.DTE" ) );
+			object dte = provider.GetService(dteAssembly.GetType( "EnvDTE.DTE" ) );
 			if ( dte != null )
 			{
 				// Get ActiveDocument
-				Type doc = vssass.GetType( "EnvDTE.DTE" );
+				Type type = dteAssembly.GetType( "EnvDTE.DTE" );
 				object document = null;
-				if ( doc != null )
+				if ( type != null )
 				{
-					document = doc.InvokeMember( "ActiveDocument", propFlag, null, dte, new object[0] );
+					document = type.InvokeMember( "ActiveDocument", propFlag, null, dte, new object[0] );
 				}
 
 				if ( document != null )
 				{
 					// Get the activewindow of the document
-					doc = vssass.GetType( "EnvDTE.Document" );
+					type = dteAssembly.GetType( "EnvDTE.Document" );
 					object window = null;
-					if ( doc != null )
+					if ( type != null )
 					{
-						window = doc.InvokeMember( "ActiveWindow", propFlag, null, document, new object[0] );
+						window = type.InvokeMember( "ActiveWindow", propFlag, null, document, new object[0] );
 					}
 
 					if ( window != null )
 					{
 						// get the HTMLWindow of the window
-						doc = vssass.GetType( "EnvDTE.Window" );
+						type = dteAssembly.GetType( "EnvDTE.Window" );
 						object objWindow = null;
-						if ( doc != null )
+						if ( type != null )
 						{
-							objWindow = doc.InvokeMember( "Object", propFlag, null, window, new object[0] );
+							objWindow = type.InvokeMember( "Object", propFlag, null, window, new object[0] );
 						}
 				
 						if ( objWindow != null )
 						{
 							// now get the vsHTMLTabs enum that includes the vsHTMLTabSource showing the html
-							doc = vssass.GetType( "EnvDTE.vsHTMLTabs" );
+							type = dteAssembly.GetType( "EnvDTE.vsHTMLTabs" );
 							System.Enum tabs = null;
-							if ( doc != null )
+							if ( type != null )
 							{
 								// An enum instance is created only to confirm the type can be
 								// instantiated. The value itself comes from Enum.Parse below.
-								tabs = vssass.CreateInstance( "EnvDTE.vsHTMLTabs" ) as System.Enum;
+								tabs = dteAssembly.CreateInstance( "EnvDTE.vsHTMLTabs" ) as System.Enum;
 							}
 							if ( tabs == null )
 								return;
 
-							object vstabSource = Enum.Parse( doc, "vsHTMLTabsSource" );
+							object vstabSource = Enum.Parse( type, "vsHTMLTabsSource" );
 
 							// select that value from the HTMLWindow
-							doc = vssass.GetType( "EnvDTE.HTMLWindow" );
-							if ( doc != null )
+							type = dteAssembly.GetType( "EnvDTE.HTMLWindow" );
+							if ( type != null )
 							{
-								PropertyInfo prop = doc.GetProperty( "CurrentTab" );
+								PropertyInfo prop = type.GetProperty( "CurrentTab" );
 								// Switches the window to its source tab so the text searches below
 								// run against the page markup.
 								prop.SetValue( objWindow, vstabSource, new object[0] );
@@ -135,35 +135,35 @@ namespace Infragistics.WebUI.Design
 
 							
 							// Get Selection
-							doc = vssass.GetType( "EnvDTE.Document" );
-							PropertyInfo sel = doc.GetProperty( "Selection" );
+							type = dteAssembly.GetType( "EnvDTE.Document" );
+							PropertyInfo sel = type.GetProperty( "Selection" );
 							object selection = sel.GetValue( document, new object[0] );
 							if ( selection != null )
 							{
-								doc = vssass.GetType( "EnvDTE.TextSelection" );
-								if ( doc == null )
+								type = dteAssembly.GetType( "EnvDTE.TextSelection" );
+								if ( type == null )
 									return;
 
 								// move the selection to the START position
-								doc.InvokeMember( "MoveToLineAndOffset", BindingFlags.InvokeMethod, null, selection, new object[]{ 1, 1, false } );
+								type.InvokeMember( "MoveToLineAndOffset", BindingFlags.InvokeMethod, null, selection, new object[]{ 1, 1, false } );
 
 								// Search for the given function within the document
-								doc.InvokeMember( "FindText", BindingFlags.InvokeMethod, null, selection, new object[]{ function, 0 } );
+								type.InvokeMember( "FindText", BindingFlags.InvokeMethod, null, selection, new object[]{ function, 0 } );
 
 								// Collapse the selection
-								doc.InvokeMember( "Collapse", BindingFlags.InvokeMethod, null, selection, new object[]{ } );
+								type.InvokeMember( "Collapse", BindingFlags.InvokeMethod, null, selection, new object[]{ } );
 
 								// Search for the given comment
-								doc.InvokeMember( "FindText", BindingFlags.InvokeMethod, null, selection, new object[]{ comment, 0 } );
+								type.InvokeMember( "FindText", BindingFlags.InvokeMethod, null, selection, new object[]{ comment, 0 } );
 
 								// get the IdeWindow (DTE.HTMLWindow.Parent)
-								doc = vssass.GetType( "EnvDTE.HTMLWindow" );
-								object idwindow = doc.InvokeMember( "Parent", propFlag, null, objWindow, new object[0] );
+								type = dteAssembly.GetType( "EnvDTE.HTMLWindow" );
+								object idwindow = type.InvokeMember( "Parent", propFlag, null, objWindow, new object[0] );
 
 								// Activate it
-								doc = vssass.GetType( "EnvDTE.Window" );
+								type = dteAssembly.GetType( "EnvDTE.Window" );
 								if ( idwindow != null )
-									doc.InvokeMember( "Activate", mthdFlag, null, idwindow, new object[0] );
+									type.InvokeMember( "Activate", mthdFlag, null, idwindow, new object[0] );
 							}
 						}
 					}
