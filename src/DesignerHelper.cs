@@ -356,18 +356,18 @@ namespace Infragistics.WebUI.Design
 			}
 
 			// Find the first script node and check for an existing reference
-			object allelements	= this.GetScriptNodes();
+			ScriptNodeCollection scriptNodes	= this.GetScriptNodes();
 			object beforethis	= null;
-			if ( allelements != null && ((ScriptNodeCollection)allelements).Count > 0 )
+			if ( scriptNodes != null && scriptNodes.Count > 0 )
 			{
-				beforethis	= ((ScriptNodeCollection)allelements)[0].Node;
-				for ( int i = 0; i<((ScriptNodeCollection)allelements).Count; i++ )
+				beforethis	= scriptNodes[0].Node;
+				for ( int i = 0; i<scriptNodes.Count; i++ )
 				{
-					string tt = ((ScriptNodeCollection)allelements)[i].Text;
+					string scriptText = scriptNodes[i].Text;
 					// Only carriage returns and line feeds are trimmed before the comparison. If
 					// any existing script already holds the same text, nothing is inserted, so
 					// repeated calls add no duplicates.
-					if ( tt.Trim( new char[]{ (char)13, (char)10 } ) == text )
+					if ( scriptText.Trim( new char[]{ '\r', '\n' } ) == text )
 						return;
 				}
 			}
