@@ -196,10 +196,10 @@ namespace Infragistics.WebUI.Design
 
 				object allelements = this.docType.InvokeMember( "getElementsByTagName", BindingFlags.InvokeMethod, null, doc, new object[]{"BODY" } );
 
-				PropertyInfo call = this.elementCollectionType.GetProperty( "length" );
+				PropertyInfo lengthProperty = this.elementCollectionType.GetProperty( "length" );
 				object length = null;
-				if ( call != null )
-					length = call.GetValue( allelements, new object[0] );
+				if ( lengthProperty != null )
+					length = lengthProperty.GetValue( allelements, new object[0] );
 
 				// Handles an empty collection. Without at least one BODY element, null is returned
 				// and callers skip the edit.
@@ -332,7 +332,7 @@ namespace Infragistics.WebUI.Design
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void AddSharedReferenceToDocument( string text )
 		{
-			System.Type DocType	= assembly.GetType("mshtml.IHTMLDocument2");
+			System.Type document2Type	= assembly.GetType("mshtml.IHTMLDocument2");
 			Type   scriptType	= assembly.GetType("mshtml.DispHTMLScriptElement");
 			Type   headType		= assembly.GetType("mshtml.DispHTMLHeadElement");
 			Type   elemType		= assembly.GetType("mshtml.IHTMLElement2");
@@ -340,7 +340,7 @@ namespace Infragistics.WebUI.Design
 			object doc			= this.getDocument();
 
 			// Create Element
-			object element		= DocType.InvokeMember("createElement", mthdFlag, null, doc, new object[] { "SCRIPT" });
+			object element		= document2Type.InvokeMember("createElement", mthdFlag, null, doc, new object[] { "SCRIPT" });
 
 			// Set Language Property
 			scriptType.GetProperty("language").SetValue(element, "SERVERASP", BindingFlags.SetProperty, null, new object[0], System.Globalization.CultureInfo.InvariantCulture);
@@ -388,14 +388,14 @@ namespace Infragistics.WebUI.Design
 
 		internal void AddScriptBlockToDocument( string text )
 		{
-			Type DocType		= this.assembly.GetType("mshtml.IHTMLDocument2");
+			Type document2Type		= this.assembly.GetType("mshtml.IHTMLDocument2");
 			Type   scriptType	= this.assembly.GetType("mshtml.DispHTMLScriptElement");
 			Type   headType		= this.assembly.GetType("mshtml.DispHTMLHeadElement");
 
 			object doc			= this.getDocument();
 
 			// Create Element
-			object element		= DocType.InvokeMember("createElement", mthdFlag, null, doc, new object[] { "SCRIPT" });
+			object element		= document2Type.InvokeMember("createElement", mthdFlag, null, doc, new object[] { "SCRIPT" });
 
 			// Set Type Property
 			scriptType.GetProperty("type").SetValue( element, "text/javascript", BindingFlags.SetProperty, null, new object[0], System.Globalization.CultureInfo.InvariantCulture);
