@@ -334,7 +334,6 @@ namespace Infragistics.WebUI.Design
 		{
 			System.Type document2Type	= assembly.GetType("mshtml.IHTMLDocument2");
 			Type   scriptType	= assembly.GetType("mshtml.DispHTMLScriptElement");
-			Type   headType		= assembly.GetType("mshtml.DispHTMLHeadElement");
 			Type   elemType		= assembly.GetType("mshtml.IHTMLElement2");
 
 			object doc			= this.getDocument();
