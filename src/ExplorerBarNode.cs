@@ -63,7 +63,7 @@ namespace Infragistics.WebUI.Design
 		/// Hides TreeNode.Nodes with a typed wrapper created on first access. It wraps base.Nodes,
 		/// so both views always show the same children.
 		/// </summary>
-		public ExplorerBarNodeWrapperCollection Nodes
+		public new ExplorerBarNodeWrapperCollection Nodes
 		{
 			get
 			{

@@ -20,11 +20,10 @@ namespace Infragistics.WebUI.Design
         private string type;
         private System.Type nodeType;
         /// <summary>
-        /// GetProperty/InvokeMethod flags for late-bound InvokeMember calls on public instance
-        /// members of the element's type.
+        /// GetProperty flags for late-bound InvokeMember calls on public instance members of the
+        /// element's type.
         /// </summary>
         private BindingFlags propFlag = BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance;
-        private BindingFlags mthdFlag = BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance;
 
         /// <summary>
         /// Constructor.
