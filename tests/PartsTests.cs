@@ -38,7 +38,7 @@ namespace Tests
 			root.Nodes.RemoveAt(0);
 			Assert.Equal("second", root.Nodes[0].Text);
 			root.Nodes.Clear();
-			Assert.Equal(0, ((TreeNode)root).Nodes.Count);
+			Assert.Empty(((TreeNode)root).Nodes);
 		}
 	}
 }
